@@ -34,7 +34,7 @@ namespace LicenceUtility
             {
                 // Get the current executable path
                 string strPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-                strPath = strPath.Remove(strPath.LastIndexOf("\\"));
+                strPath = strPath.Remove(strPath.LastIndexOf(Path.DirectorySeparatorChar));
                 return strPath;
             }
             catch (Exception ex)

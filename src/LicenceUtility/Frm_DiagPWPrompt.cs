@@ -333,7 +333,6 @@ namespace LicenceUtility
             //! Shutdown the RGBThread if its still running
             if (this.RGBThread.IsAlive)
             {
-                this.RGBThread.Abort();
                 this.forceThreadShutdown = true;
             }
             //! Turn off the event-loop prevention switch for the Enter key
