@@ -40,8 +40,9 @@ namespace LicenceUtility
                         {
                             strReadVal = obj.ToString();
                         }
-                        keyName.Close();
+                        temp.Close();
                     }
+                    keyName.Close();
                 } while ((doRetries && strReadVal == "") && cRetries-- > 0);
             }
             catch (Exception ex)
@@ -62,6 +63,7 @@ namespace LicenceUtility
                 Microsoft.Win32.RegistryKey sk1 = keyName.OpenSubKey(strKey, true);
 
                 sk1.DeleteValue(strName, false);
+                sk1.Close();
                 keyName.Close();
 
             }
@@ -85,7 +87,7 @@ namespace LicenceUtility
             try
             {
                 Microsoft.Win32.RegistryKey keyName = Microsoft.Win32.Registry.CurrentUser;
-                keyName.DeleteSubKeyTree(strKey);
+                keyName.DeleteSubKeyTree(strKey, false);
                 keyName.Close();
                 GetAllUserSIDs();
                 if (UserSIDs != null)
@@ -101,8 +103,8 @@ namespace LicenceUtility
                             {
                                 sk1.Close();
                                 keyName.DeleteSubKeyTree(strKey);
-                                keyName.Close();
                             }
+                            keyName.Close();
                         }
                     }
                 }
@@ -124,6 +126,8 @@ namespace LicenceUtility
                     if (cRetries < 10) Thread.Sleep(50);
                     if (HKEY == REG_HKEY_LOCAL_MACHINE_64)
                         keyName1 = Microsoft.Win32.Registry.LocalMachine;
+                    else if (HKEY == REG_HKEY_LOCAL_MACHINE_32)
+                        keyName1 = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32);
                     else
                     {
                         GetAllUserSIDs();
@@ -136,6 +140,7 @@ namespace LicenceUtility
                                 {
                                     sk1 = keyName1.CreateSubKey(strKey);
                                     sk1.SetValue(strName, strValue);
+                                    sk1.Close();
                                     keyName1.Close();
                                 }
                             }
@@ -144,6 +149,7 @@ namespace LicenceUtility
                     }
                     sk1 = keyName1.CreateSubKey(strKey);
                     sk1.SetValue(strName, strValue);
+                    sk1.Close();
                     keyName1.Close();
 
                     strChk = ReadRegistry(strKey, strName, "", HKEY, false);
@@ -170,6 +176,7 @@ namespace LicenceUtility
                 Microsoft.Win32.RegistryKey keyName = Microsoft.Win32.Registry.LocalMachine;
                 Microsoft.Win32.RegistryKey sk1 = keyName.OpenSubKey(strKey, true);
                 sk1.DeleteSubKeyTree(strSubKey);
+                sk1.Close();
                 keyName.Close();
             }
             catch { }
@@ -187,6 +194,7 @@ namespace LicenceUtility
                 temp = keyName.OpenSubKey(strKey);
                 if (temp.SubKeyCount > 0)
                     strKeyNames = temp.GetSubKeyNames();
+                temp.Close();
                 keyName.Close();
             }
             catch { }
@@ -205,6 +213,7 @@ namespace LicenceUtility
                 temp = keyName.OpenSubKey(strKey);
                 if (temp.ValueCount > 0)
                     strValNames = temp.GetValueNames();
+                temp.Close();
                 keyName.Close();
             }
             catch { }

@@ -186,8 +186,8 @@ namespace LicenceUtility
                 FileStream fs = new FileStream(strFileName, FileMode.Append);
                 if (fs.Length > intLength * 1024)
                 {
-                    File.Copy(strFileName, strFileName + ".bak", true);
                     fs.Close();
+                    File.Copy(strFileName, strFileName + ".bak", true);
                     fs = File.Create(strFileName);
                     fs.Close();
                 }

@@ -12,10 +12,16 @@ namespace LicenceUtility.Tests
     //! Each test removes the licence key it may have written.
     public class FormTests : IDisposable
     {
+        //! a logged-on user's hive, where CRegistry.GetAllUserSIDs finds it
+        private const string strSessionData = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Authentication\LogonUI\SessionData";
+        private const string strSID = "S-1-5-21-LicenceUtility-Tests";
+
         public void Dispose()
         {
             Registry.LocalMachine.DeleteSubKeyTree(Const.REG_KEY, false);
             Registry.CurrentUser.DeleteSubKeyTree(Const.REG_KEY, false);
+            Registry.LocalMachine.DeleteSubKeyTree(strSessionData, false);
+            Registry.Users.DeleteSubKeyTree(strSID, false);
         }
 
         private static Form1 ShowMain()
@@ -111,12 +117,18 @@ namespace LicenceUtility.Tests
         }
 
         //! The actions are called behind the password check, as VerifyPassword calls them
-        [Fact]
-        public void WipeRegistryDeletesTheKeyInHklmAndHkcu()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void WipeRegistryDeletesTheKeyInHklmHkcuAndUserHives(bool bInHkcu)
         {
             string strMsg = null;
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(strSessionData + @"\1"))
+                key.SetValue("LoggedOnUserSID", strSID);
+            using (RegistryKey key = Registry.Users.CreateSubKey(strSID + @"\" + Const.REG_KEY))
+                key.SetValue("Flag", "1");
             CRegistry.WriteRegistry(Const.REG_KEY, "Flag", "1", 0);
-            CRegistry.WriteRegistry(Const.REG_KEY, "Flag", "1", 2);
+            if (bInHkcu) CRegistry.WriteRegistry(Const.REG_KEY, "Flag", "1", 2);
             using (Form1 owner = ShowMain())
             {
                 RunModal(() => Form1.WipeRegistry(owner), f => strMsg = MessageOf(f));
@@ -124,6 +136,7 @@ namespace LicenceUtility.Tests
             Assert.Equal("The licence registry key has been wiped.", strMsg);
             Assert.Equal("gone", CRegistry.ReadRegistry(Const.REG_KEY, "Flag", "gone", 0, false));
             Assert.Equal("gone", CRegistry.ReadRegistry(Const.REG_KEY, "Flag", "gone", 2, false));
+            Assert.Null(Registry.Users.OpenSubKey(strSID + @"\" + Const.REG_KEY));
         }
 
         [Fact]

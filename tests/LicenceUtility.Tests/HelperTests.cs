@@ -13,6 +13,7 @@ namespace LicenceUtility.Tests
         public void Dispose()
         {
             Registry.LocalMachine.DeleteSubKeyTree(strKey, false);
+            Registry.CurrentUser.DeleteSubKeyTree(strKey, false);
         }
 
         [Fact]
@@ -21,6 +22,9 @@ namespace LicenceUtility.Tests
             Assert.True(CRegistry.WriteRegistry(strKey, "Name", "Value", 0));
             Assert.Equal("Value", CRegistry.ReadRegistry(strKey, "Name", "dflt", 0, false));
             Assert.Equal("dflt", CRegistry.ReadRegistry(strKey, "Missing", "dflt", 0, false));
+            //! the 32-bit view of HKLM is written where it is read back
+            Assert.True(CRegistry.WriteRegistry(strKey, "Name32", "Value32", 1));
+            Assert.Equal("Value32", CRegistry.ReadRegistry(strKey, "Name32", "dflt", 1, false));
         }
 
         [Theory]
