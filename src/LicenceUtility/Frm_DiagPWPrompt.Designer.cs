@@ -31,7 +31,7 @@ namespace LicenceUtility
             this.bt_Confirm = new System.Windows.Forms.Button();
             this.lbl_ErrorText = new System.Windows.Forms.Label();
             this.lbl_ErrorAsterisk = new System.Windows.Forms.Label();
-            this.tb_Cancel = new System.Windows.Forms.Button();
+            this.bt_Cancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label1
@@ -99,22 +99,22 @@ namespace LicenceUtility
             this.lbl_ErrorAsterisk.TabIndex = 7;
             this.lbl_ErrorAsterisk.Text = "*";
             // 
-            // tb_Cancel
+            // bt_Cancel
             // 
-            this.tb_Cancel.Location = new System.Drawing.Point(108, 134);
-            this.tb_Cancel.Name = "tb_Cancel";
-            this.tb_Cancel.Size = new System.Drawing.Size(75, 23);
-            this.tb_Cancel.TabIndex = 8;
-            this.tb_Cancel.Text = "Cancel";
-            this.tb_Cancel.UseVisualStyleBackColor = true;
-            this.tb_Cancel.Click += new System.EventHandler(this.tb_Cancel_Click);
+            this.bt_Cancel.Location = new System.Drawing.Point(108, 134);
+            this.bt_Cancel.Name = "bt_Cancel";
+            this.bt_Cancel.Size = new System.Drawing.Size(75, 23);
+            this.bt_Cancel.TabIndex = 8;
+            this.bt_Cancel.Text = "Cancel";
+            this.bt_Cancel.UseVisualStyleBackColor = true;
+            this.bt_Cancel.Click += new System.EventHandler(this.bt_Cancel_Click);
             // 
             // Frm_WipeReg
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(195, 165);
-            this.Controls.Add(this.tb_Cancel);
+            this.Controls.Add(this.bt_Cancel);
             this.Controls.Add(this.lbl_ErrorAsterisk);
             this.Controls.Add(this.lbl_ErrorText);
             this.Controls.Add(this.bt_Confirm);
@@ -145,7 +145,7 @@ namespace LicenceUtility
         private System.Windows.Forms.Button bt_Confirm;
         private System.Windows.Forms.Label lbl_ErrorText;
         private System.Windows.Forms.Label lbl_ErrorAsterisk;
-        private System.Windows.Forms.Button tb_Cancel;
+        private System.Windows.Forms.Button bt_Cancel;
         #endregion ObjectDefinitions
 
         #endregion GenObjectDefs

@@ -377,7 +377,7 @@ namespace LicenceUtility
         }
         #endregion CommonFunctions
 
-        private void tb_Cancel_Click(object sender, EventArgs e)
+        private void bt_Cancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -112,7 +112,7 @@ namespace LicenceUtility.Tests
         {
             using (Form1 form = ShowMain())
             {
-                Assert.Equal(0, RunModal(() => Click(form, "bt_WipeRegistry"), f => Click(f, "tb_Cancel")));
+                Assert.Equal(0, RunModal(() => Click(form, "bt_WipeRegistry"), f => Click(f, "bt_Cancel")));
             }
         }
 
