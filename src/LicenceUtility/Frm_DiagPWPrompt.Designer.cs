@@ -109,7 +109,7 @@ namespace LicenceUtility
             this.bt_Cancel.UseVisualStyleBackColor = true;
             this.bt_Cancel.Click += new System.EventHandler(this.bt_Cancel_Click);
             // 
-            // Frm_WipeReg
+            // Frm_DiagPWPrompt
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -126,13 +126,13 @@ namespace LicenceUtility
             this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "Frm_WipeReg";
+            this.Name = "Frm_DiagPWPrompt";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Password Prompt";
             this.TopMost = true;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_WipeReg_FormClosing);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Frm_WipeReg_KeyDown);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Frm_WipeReg_KeyUp);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Frm_DiagPWPrompt_FormClosing);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Frm_DiagPWPrompt_KeyDown);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Frm_DiagPWPrompt_KeyUp);
             this.ResumeLayout(false);
             this.PerformLayout();
 

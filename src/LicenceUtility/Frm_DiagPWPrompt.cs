@@ -299,7 +299,7 @@ namespace LicenceUtility
             return retVal;
         }
 
-        private void Frm_WipeReg_FormClosing(object sender, FormClosingEventArgs e)
+        private void Frm_DiagPWPrompt_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.ShutdownForm();
         }
@@ -340,7 +340,7 @@ namespace LicenceUtility
         }
 
         //! Define an action for the EnterKey being pressed while in the form
-        private void Frm_WipeReg_KeyDown(object sender, KeyEventArgs e)
+        private void Frm_DiagPWPrompt_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -353,7 +353,7 @@ namespace LicenceUtility
         }
 
         //! Define an action for the EnterKey being released while in the form
-        private void Frm_WipeReg_KeyUp(object sender, KeyEventArgs e)
+        private void Frm_DiagPWPrompt_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
